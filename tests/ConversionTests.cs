@@ -1,5 +1,5 @@
-using UnityEngine;
 using System.Collections.Specialized;
+using UnityEngine;
 using Xunit;
 
 namespace jp.co.art.sdk.tests
