@@ -35,6 +35,7 @@ namespace jp.co.art.sdk
 
 		/// @brief LTV(名寄せ)のコンバージョン送信メソッド
 		/// ネットが使えない時は送信をしない。
+		/// 設定したパラメータは送信ごとに消去する。
 		/// @param　なし
 		/// @return なし
 		/// @exception なし
@@ -42,9 +43,11 @@ namespace jp.co.art.sdk
 		{
 			if (!UtilMisc.isConnected())
 			{
+				paramMap.Clear();
 				return;
 			}
 			string ltvConvUrl = getLtvConversionUrl();
+			paramMap.Clear();
 			UtilMisc.sendHttpRequest(ltvConvUrl);
 		}
 

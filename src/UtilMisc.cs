@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 
@@ -53,10 +54,10 @@ namespace jp.co.art.sdk
 			{
 				return;
 			}
-			WWWForm header = new WWWForm();
-			header.AddField("User-Agent", string.Format(UtilConst.SDK_USER_AGENT,
+			Dictionary<string, string> header = new Dictionary<string, string>();
+			header.Add("User-Agent", string.Format(UtilConst.SDK_USER_AGENT,
 				SystemInfo.operatingSystem, SystemInfo.deviceModel, SystemInfo.deviceName));
-			WWW www = new WWW(url, header);
+			WWW www = new WWW(url, null, header);
 			Debug.Log("request url. " + www.url);
 			// サーバーとの接続で起こるエラー(例:存在しないドメインに接続 or 存在しないページへ接続)
 			// 接続に関するエラーは、失敗時にnullが返ってきます

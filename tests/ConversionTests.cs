@@ -21,7 +21,8 @@ namespace jp.co.art.sdk.tests
 				new ArtAdManager(server.Url, 123).sendConversion(START_PAGE);
 
 				string request = Assert.Single(server.Requests);
-				Assert.StartsWith("POST /p/cv?", request);
+				Assert.StartsWith("GET /p/cv?", request);
+				Assert.StartsWith("ARTSDK/Unity/v1.0/HEAD/", Assert.Single(server.UserAgents));
 				NameValueCollection query = RecordingServer.Query(request);
 				Assert.Equal("123", query["_app"]);
 				Assert.Equal(SystemInfo.deviceUniqueIdentifier, query["_xuniq"]);

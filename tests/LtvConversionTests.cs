@@ -19,11 +19,18 @@ namespace jp.co.art.sdk.tests
 				ltvManager.sendLtvConversion(5, "buid-1");
 
 				string request = Assert.Single(server.Requests);
-				Assert.StartsWith("POST /p/cv?", request);
+				Assert.StartsWith("GET /p/cv?", request);
 				NameValueCollection query = RecordingServer.Query(request);
 				Assert.Equal("5", query["_cvpoint"]);
 				Assert.Equal("buid-1", query["_buid"]);
 				Assert.Equal("300", query["_price"]);
+
+				// 次の送信には前の buid と取引額を付けない
+				ltvManager.sendLtvConversion(6);
+				query = RecordingServer.Query(server.Requests.ToArray()[1]);
+				Assert.Equal("6", query["_cvpoint"]);
+				Assert.Null(query["_buid"]);
+				Assert.Null(query["_price"]);
 			}
 		}
 

@@ -36,6 +36,9 @@ namespace jp.co.art.sdk.tests
 		/// @brief 受け取った要求("メソッド パスとクエリ")
 		public readonly ConcurrentQueue<string> Requests = new ConcurrentQueue<string>();
 
+		/// @brief 受け取った要求の User-Agent ヘッダー
+		public readonly ConcurrentQueue<string> UserAgents = new ConcurrentQueue<string>();
+
 		public RecordingServer()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -64,6 +67,7 @@ namespace jp.co.art.sdk.tests
 				return;
 			}
 			listener.BeginGetContext(onRequest, null);
+			UserAgents.Enqueue(context.Request.UserAgent);
 			Requests.Enqueue(context.Request.HttpMethod + " " + context.Request.RawUrl);
 			context.Response.Close();
 		}

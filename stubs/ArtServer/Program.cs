@@ -8,7 +8,7 @@ namespace ArtServer
 	/// <summary>
 	/// @class Program
 	/// @brief ART広告プラットフォームのサーバーのスタンドイン
-	/// @details http://localhost:PORT/ で待ち受け、要求ごとにメソッド、パスとクエリ、本文を一行で表示し、
+	/// @details http://localhost:PORT/ で待ち受け、要求ごとにメソッド、パスとクエリ、User-Agent ヘッダー、本文を一行で表示し、
 	/// 	空の本文で 200 を返します。止められるまで動き続けます。
 	/// @param args PORT(省略時は8080)
 	/// </summary>
@@ -26,7 +26,7 @@ namespace ArtServer
 				HttpListenerContext context = listener.GetContext();
 				using (StreamReader reader = new StreamReader(context.Request.InputStream))
 				{
-					Console.WriteLine(context.Request.HttpMethod + " " + context.Request.RawUrl + " " + reader.ReadToEnd());
+					Console.WriteLine(context.Request.HttpMethod + " " + context.Request.RawUrl + " User-Agent: " + context.Request.UserAgent + " " + reader.ReadToEnd());
 				}
 				context.Response.Close();
 			}

@@ -1,5 +1,6 @@
-// スタンドイン(stand-in): Unity エンジンの WWW クラスの代替。HttpClient で POST を送信する。
+// スタンドイン(stand-in): Unity エンジンの WWW クラスの代替。HttpClient で要求を送信する。
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 
@@ -7,7 +8,7 @@ namespace UnityEngine
 {
 	/// <summary>
 	/// @class WWW
-	/// @brief HTTP で POST を送信するクラス
+	/// @brief HTTP で要求を送信するクラス
 	/// @details コンストラクタは応答を受け取るまで戻りません。
 	/// </summary>
 	public class WWW
@@ -21,15 +22,26 @@ namespace UnityEngine
 		/// @brief 失敗の内容(2xx の応答では null)
 		public string error { get; private set; }
 
-		/// @brief フォームのフィールドを application/x-www-form-urlencoded の本文として url に POST する
+		/// @brief ヘッダーを付けて url に要求を送る
+		/// @details postData が null なら GET、そうでなければそれを本文として POST する
 		/// @param url 送信先 URL
-		/// @param form 送信するフォーム
-		public WWW(string url, WWWForm form)
+		/// @param postData 送信する本文
+		/// @param headers 付けるヘッダー
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			this.url = url;
 			try
 			{
-				using (HttpResponseMessage response = client.PostAsync(url, new FormUrlEncodedContent(form.fields)).GetAwaiter().GetResult())
+				HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+				if (postData != null)
+				{
+					request.Content = new ByteArrayContent(postData);
+				}
+				foreach (KeyValuePair<string, string> header in headers)
+				{
+					request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+				}
+				using (HttpResponseMessage response = client.Send(request))
 				{
 					if (!response.IsSuccessStatusCode)
 					{
